@@ -96,6 +96,15 @@ namespace RenbeTo
         }
 
 		public void Process() {
+		    if (!En) {
+		        Eno = false;
+		        return;
+		    }
+		    Byte[] addr = new ReadOnlySpan<Byte>(pAddr, (Int32)AddrTypLen).ToArray();
+		    UInt32 id;
+		    Eno = IoSystem.TryGetId(AddrTypPtr, addr, out id);
+		    Status = Eno ? 0 : 0x40000112u;
+		    Id = id;
 		}
 		
 		public Boolean Prolog(object o) {
