@@ -58,10 +58,7 @@ namespace RenbeTo
         }
         public override Boolean Prolog(Object o)
         {
-            Boolean b = false;
-            b = CAddrToId.Prolog(o);
-
-            return b;
+            return CAddrToId.Prolog(o);
         }
 
         public override void Change(Object o)
