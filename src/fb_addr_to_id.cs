@@ -98,10 +98,8 @@ namespace RenbeTo
 		        return;
 		    }
 		    Byte[] addr = new ReadOnlySpan<Byte>(pAddr, (Int32)AddrTypLen).ToArray();
-		    UInt32 id;
-		    Eno = IoSystem.TryGetId(AddrTypPtr, addr, out id);
+		    Eno = IoSystem.TryGetId(AddrTypPtr, addr, out Id);
 		    Status = Eno ? 0 : 0x40000112u;
-		    Id = id;
 		}
 		
 		public Boolean Prolog(object o) {
